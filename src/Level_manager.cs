@@ -1,0 +1,213 @@
+using Heyzap;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Level_manager : MonoBehaviour
+{
+	public GameObject[] car;
+
+	public GameObject[] camel;
+
+	public GameObject[] Slowcamel;
+
+	public GameObject[] My_Environment;
+
+	public GameObject[] Fence;
+
+	public GameObject[] Trainee;
+
+	public GameObject NewEnv;
+
+	public GameObject Desrt;
+
+	private GameObject Env;
+
+	private GameObject Cars;
+
+	private GameObject Camel;
+
+	private GameObject SlowCamel;
+
+	private GameObject train;
+
+	public GameObject TriggerBox;
+
+	public Transform[] carpos;
+
+	public Transform[] camelpos;
+
+	public Transform[] slowcamelpos;
+
+	private int index;
+
+	private int index2;
+
+	private int camelindex;
+
+	private int camelindex2;
+
+	private int Slowcamelindex;
+
+	private int Slowcamelindex2;
+
+	private int trainindex;
+
+	public GameObject pausecreen;
+
+	public GameObject SoundOff;
+
+	public GameObject SoundOn;
+
+	public Transform Position;
+
+	public Transform NewPosition;
+
+	public Transform Trainposition;
+
+	/// <summary>
+	/// Static, so these keep their values across scene loads and are changed by ActiveCollidwer.
+	/// </summary>
+	public static bool Vertic;
+
+	public static int Desertcount;
+
+	public Material[] Sky;
+
+	public Text Game_Score;
+
+	public int Scoring = 0;
+
+	public static bool Hori = false;
+
+	private void Start()
+	{
+		// Fetched at start so Restart can show the rewarded ad once it has loaded.
+		HZIncentivizedAd.Fetch();
+		Scoring = 0;
+		// Only the city spawns trains, every 5 s after 2 s, and cars; desert spawns camels and
+		// forest slow camels, each once a second. My_Env also indexes My_Environment, Fence and
+		// Sky.
+		if (PlayerPrefs.GetInt("My_Env") == 0)
+		{
+			InvokeRepeating("Trains", 2f, 5f);
+			InvokeRepeating("Again", 1f, 1f);
+			My_Environment[PlayerPrefs.GetInt("My_Env")].SetActive(value: true);
+			Fence[PlayerPrefs.GetInt("My_Env")].SetActive(value: true);
+			RenderSettings.skybox = Sky[PlayerPrefs.GetInt("My_Env")];
+		}
+		else if (PlayerPrefs.GetInt("My_Env") == 1)
+		{
+			InvokeRepeating("Desert", 1f, 1f);
+			My_Environment[PlayerPrefs.GetInt("My_Env")].SetActive(value: true);
+			Fence[PlayerPrefs.GetInt("My_Env")].SetActive(value: true);
+			RenderSettings.skybox = Sky[PlayerPrefs.GetInt("My_Env")];
+		}
+		else if (PlayerPrefs.GetInt("My_Env") == 2)
+		{
+			InvokeRepeating("Forest", 1f, 1f);
+			My_Environment[PlayerPrefs.GetInt("My_Env")].SetActive(value: true);
+			Fence[PlayerPrefs.GetInt("My_Env")].SetActive(value: true);
+			RenderSettings.skybox = Sky[PlayerPrefs.GetInt("My_Env")];
+		}
+		// One point per second of play; InvokeRepeating runs on scaled time, so pausing stops
+		// scoring and spawning alike.
+		InvokeRepeating("Point", 1f, 1f);
+	}
+
+	public void Trains()
+	{
+		trainindex = Random.Range(0, Trainee.Length);
+		train = Object.Instantiate(Trainee[trainindex], Trainposition.transform.position, Trainposition.transform.rotation);
+	}
+
+	public void Point()
+	{
+		Scoring++;
+	}
+
+	private void Update()
+	{
+		Game_Score.text = Scoring.ToString();
+	}
+
+	public void Active_Triger()
+	{
+		TriggerBox.SetActive(value: true);
+	}
+
+	public void Again()
+	{
+		// Lane and prefab are picked independently; carpos and car must be non-empty, since
+		// Random.Range(0, 0) returns 0.
+		index2 = Random.Range(0, carpos.Length);
+		index = Random.Range(0, car.Length);
+		Cars = Object.Instantiate(car[index], carpos[index2].transform.position, carpos[index2].transform.rotation);
+	}
+
+	public void Desert()
+	{
+		camelindex2 = Random.Range(0, camelpos.Length);
+		camelindex = Random.Range(0, camel.Length);
+		Camel = Object.Instantiate(camel[camelindex], camelpos[camelindex2].transform.position, camelpos[camelindex2].transform.rotation);
+	}
+
+	public void Forest()
+	{
+		Slowcamelindex2 = Random.Range(0, slowcamelpos.Length);
+		Slowcamelindex = Random.Range(0, Slowcamel.Length);
+		SlowCamel = Object.Instantiate(Slowcamel[Slowcamelindex], slowcamelpos[Slowcamelindex2].transform.position, slowcamelpos[Slowcamelindex2].transform.rotation);
+	}
+
+	public void Restart()
+	{
+		if (HZIncentivizedAd.IsAvailable())
+		{
+			HZIncentivizedAd.Show();
+		}
+		// This run's points are added to the static menu score. LoadScene completes after this
+		// frame, so setting timeScale afterwards still applies.
+		Main_Menu.Score += Scoring;
+		SceneManager.LoadScene(1);
+		Time.timeScale = 1f;
+	}
+
+	public void Home()
+	{
+		SceneManager.LoadScene(0);
+		Time.timeScale = 1f;
+		Main_Menu.Score += Scoring;
+	}
+
+	public void Pause()
+	{
+		// An interstitial shows only when one is loaded; timeScale 0 freezes movers and spawns
+		// until Resume.
+		if (HZInterstitialAd.IsAvailable())
+		{
+			HZInterstitialAd.Show();
+		}
+		pausecreen.SetActive(value: true);
+		Time.timeScale = 0f;
+	}
+
+	public void Resume()
+	{
+		pausecreen.SetActive(value: false);
+		Time.timeScale = 1f;
+	}
+
+	public void VolumeOn()
+	{
+		AudioListener.volume = 0f;
+		SoundOff.SetActive(value: true);
+		SoundOn.SetActive(value: false);
+	}
+
+	public void VolumeOff()
+	{
+		AudioListener.volume = 1f;
+		SoundOff.SetActive(value: false);
+		SoundOn.SetActive(value: true);
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Move_Env : MonoBehaviour
+{
+	public float speed;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// Moves speed units per second on scaled time, so it stops when paused.
+		base.transform.Translate(Vector3.forward * Time.deltaTime * speed);
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class RotateCarTyre : MonoBehaviour
+{
+	public float speed;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// Spins speed degrees per frame about local Z; timeScale 0 stops it.
+		base.transform.Rotate(Vector3.forward * Time.timeScale * speed);
+	}
+}

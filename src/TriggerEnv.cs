@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class TriggerEnv : MonoBehaviour
+{
+	public Transform Pos;
+
+	private GameObject env;
+
+	public GameObject my_env;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		if (other.tag == "Player")
+		{
+			// Spawns the next environment piece at Pos, then hides itself so it fires only once.
+			env = Object.Instantiate(my_env, Pos.transform.position, Pos.transform.rotation);
+			base.gameObject.SetActive(value: false);
+		}
+	}
+}

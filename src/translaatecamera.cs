@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class translaatecamera : MonoBehaviour
+{
+	public float speed;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// Moves speed units back per frame, so its rate follows frame rate; pausing stops it.
+		base.transform.Translate(Vector3.back * speed * Time.timeScale);
+	}
+}

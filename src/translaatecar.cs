@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class translaatecar : MonoBehaviour
+{
+	public float speed;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// Moves speed units forward per frame; Intro_Trigger disables this to halt intro traffic.
+		base.transform.Translate(Vector3.forward * speed * Time.timeScale);
+	}
+}
