@@ -39,9 +39,12 @@ public class Main_Menu : MonoBehaviour
 	{
 		HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
 		HZIncentivizedAd.Fetch();
-		// Only the lock at index Unlocked is hidden here; each purchase raises Unlocked by one,
+		// Every lock up to index Unlocked is hidden here; each purchase raises Unlocked by one,
 		// and it must stay below locks.Length.
-		locks[PlayerPrefs.GetInt("Unlocked")].SetActive(value: false);
+		for (int i = 0; i <= PlayerPrefs.GetInt("Unlocked"); i++)
+		{
+			locks[i].SetActive(value: false);
+		}
 	}
 
 	private void Update()
