@@ -36,8 +36,6 @@ public static class Example
 	public static void Step(string line)
 	{
 		var words = line.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
-		var button = Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
-			.FirstOrDefault(s => s.GetType().GetMethod(line, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
 		var scene = Engine.Scene;
 		if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], out var seconds))
 		{
@@ -52,9 +50,9 @@ public static class Example
 			Engine.Touch(a, b);
 			Engine.Frame(FrameSeconds);
 		}
-		else if (button != null)
+		else if (Button(line) is ({ } script, { } method))
 		{
-			button.GetType().GetMethod(line).Invoke(button, null);
+			method.Invoke(script, null);
 			Engine.Frame(FrameSeconds);
 		}
 		else
@@ -67,6 +65,11 @@ public static class Example
 			Engine.Frame(FrameSeconds);
 		}
 	}
+
+	// The script of the running scene with a public method of that name, which a button would call.
+	private static (MonoBehaviour script, MethodInfo method) Button(string name) => Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>())
+		.Select(s => (s, s.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)))
+		.FirstOrDefault(c => c.Item2 != null);
 
 	public static void Show()
 	{
