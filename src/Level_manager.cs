@@ -165,9 +165,10 @@ public class Level_manager : MonoBehaviour
 		{
 			HZIncentivizedAd.Show();
 		}
-		// This run's points are added to the static menu score. LoadScene completes after this
-		// frame, so setting timeScale afterwards still applies.
+		// This run's points are added to the static menu score and saved. LoadScene completes after
+		// this frame, so setting timeScale afterwards still applies.
 		Main_Menu.Score += Scoring;
+		PlayerPrefs.SetInt("Points", Main_Menu.Score);
 		SceneManager.LoadScene(1);
 		Time.timeScale = 1f;
 	}
@@ -177,6 +178,7 @@ public class Level_manager : MonoBehaviour
 		SceneManager.LoadScene(0);
 		Time.timeScale = 1f;
 		Main_Menu.Score += Scoring;
+		PlayerPrefs.SetInt("Points", Main_Menu.Score);
 	}
 
 	public void Pause()

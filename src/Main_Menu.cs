@@ -39,18 +39,22 @@ public class Main_Menu : MonoBehaviour
 	{
 		HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
 		HZIncentivizedAd.Fetch();
-		// Every lock up to index Unlocked is hidden here; each purchase raises Unlocked by one,
-		// and it must stay below locks.Length.
-		for (int i = 0; i <= PlayerPrefs.GetInt("Unlocked"); i++)
+		// Score is static and starts at zero with the app, so it is restored from the saved Points.
+		Score = PlayerPrefs.GetInt("Points");
+		// Bit i - 1 of Unlocked is set once environment i is bought; the city's lock, 0, is always
+		// hidden.
+		for (int i = 0; i < locks.Length; i++)
 		{
-			locks[i].SetActive(value: false);
+			if (i == 0 || (PlayerPrefs.GetInt("Unlocked") >> i - 1 & 1) == 1)
+			{
+				locks[i].SetActive(value: false);
+			}
 		}
 	}
 
 	private void Update()
 	{
-		// Score is static and in memory only; Points is rewritten from it every frame, so both
-		// labels always mirror Score.
+		// Points is rewritten from Score every frame, so both labels always mirror Score.
 		PlayerPrefs.SetInt("Points", Score);
 		My_Score.text = PlayerPrefs.GetInt("Points").ToString();
 		Env_Score.text = PlayerPrefs.GetInt("Points").ToString();
@@ -148,7 +152,7 @@ public class Main_Menu : MonoBehaviour
 		{
 			locks[1].SetActive(value: false);
 			Score -= 1000;
-			PlayerPrefs.SetInt("Unlocked", PlayerPrefs.GetInt("Unlocked") + 1);
+			PlayerPrefs.SetInt("Unlocked", PlayerPrefs.GetInt("Unlocked") | 1);
 		}
 		else
 		{
@@ -161,7 +165,7 @@ public class Main_Menu : MonoBehaviour
 		if (Score >= 3000)
 		{
 			locks[2].SetActive(value: false);
-			PlayerPrefs.SetInt("Unlocked", PlayerPrefs.GetInt("Unlocked") + 1);
+			PlayerPrefs.SetInt("Unlocked", PlayerPrefs.GetInt("Unlocked") | 2);
 			Score -= 3000;
 		}
 		else

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,7 +11,7 @@ public class GameTests
 {
 	public GameTests()
 	{
-		Main_Menu.Score = 0;
+		Array.ForEach(new[] { "My_Env", "Unlocked", "Points" }, key => PlayerPrefs.SetInt(key, 0));
 		Level_manager.Desertcount = 0;
 		Example.Start();
 	}
@@ -54,17 +55,23 @@ public class GameTests
 		Assert.True(Engine.Quit);
 	}
 
-	[Fact]
-	public void BoughtEnvironmentsTakeThePointsAndStayOpen()
+	// The app starts again: its statics start afresh and its PlayerPrefs stay.
+	private static void Relaunch()
+	{
+		Main_Menu.Score = 0;
+		Example.Start();
+	}
+
+	[Theory]
+	[InlineData("UnlockDesert UnlockForest", 0, new string[0])]
+	[InlineData("UnlockForest", 1000, new[] { "desert_lock" })]
+	public void BoughtEnvironmentsTakeThePointsAndStayOpen(string buttons, int left, string[] locked)
 	{
 		Main_Menu.Score = 4000;
-		Run("UnlockDesert", "UnlockForest");
-		Assert.Equal(0, Main_Menu.Score);
-		Assert.Equal(2, PlayerPrefs.GetInt("Unlocked"));
-		Play();
-		Run("Home");
-		Assert.Equal(0, Engine.Scene);
-		Assert.DoesNotContain(new[] { "city_lock", "desert_lock", "forest_lock" }, Shown);
+		Run(buttons.Split(' '));
+		Relaunch();
+		Assert.Equal(left, Main_Menu.Score);
+		Assert.Equal(locked, new[] { "city_lock", "desert_lock", "forest_lock" }.Where(Shown));
 	}
 
 	[Fact]
@@ -193,6 +200,8 @@ public class GameTests
 		Assert.Equal(103, Main_Menu.Score);
 		Assert.Equal(scene, Engine.Scene);
 		Assert.Equal(1f, Time.timeScale);
+		Relaunch();
+		Assert.Equal(103, Main_Menu.Score);
 	}
 
 	[Fact]

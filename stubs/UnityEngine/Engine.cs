@@ -27,14 +27,14 @@ namespace UnityEngine
 
 		private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-		// Starts the engine afresh and builds scene 0 with the given builder.
+		// Starts the engine afresh, as the app does on a device, and builds scene 0 with the given
+		// builder. PlayerPrefs stay, as saved.
 		public static void Boot(Action<int> builder)
 		{
 			build = builder;
 			Quit = false;
 			Time.timeScale = 1f;
 			AudioListener.volume = 1f;
-			PlayerPrefs.ints.Clear();
 			Load(0);
 		}
 
