@@ -23,14 +23,6 @@ public class Level_manager : MonoBehaviour
 
 	private GameObject Env;
 
-	private GameObject Cars;
-
-	private GameObject Camel;
-
-	private GameObject SlowCamel;
-
-	private GameObject train;
-
 	public GameObject TriggerBox;
 
 	public Transform[] carpos;
@@ -118,7 +110,7 @@ public class Level_manager : MonoBehaviour
 	public void Trains()
 	{
 		trainindex = Random.Range(0, Trainee.Length);
-		train = Object.Instantiate(Trainee[trainindex], Trainposition.transform.position, Trainposition.transform.rotation);
+		Object.Instantiate(Trainee[trainindex], Trainposition.transform.position, Trainposition.transform.rotation);
 	}
 
 	public void Point()
@@ -142,21 +134,21 @@ public class Level_manager : MonoBehaviour
 		// Random.Range(0, 0) returns 0.
 		index2 = Random.Range(0, carpos.Length);
 		index = Random.Range(0, car.Length);
-		Cars = Object.Instantiate(car[index], carpos[index2].transform.position, carpos[index2].transform.rotation);
+		Object.Instantiate(car[index], carpos[index2].transform.position, carpos[index2].transform.rotation);
 	}
 
 	public void Desert()
 	{
 		camelindex2 = Random.Range(0, camelpos.Length);
 		camelindex = Random.Range(0, camel.Length);
-		Camel = Object.Instantiate(camel[camelindex], camelpos[camelindex2].transform.position, camelpos[camelindex2].transform.rotation);
+		Object.Instantiate(camel[camelindex], camelpos[camelindex2].transform.position, camelpos[camelindex2].transform.rotation);
 	}
 
 	public void Forest()
 	{
 		Slowcamelindex2 = Random.Range(0, slowcamelpos.Length);
 		Slowcamelindex = Random.Range(0, Slowcamel.Length);
-		SlowCamel = Object.Instantiate(Slowcamel[Slowcamelindex], slowcamelpos[Slowcamelindex2].transform.position, slowcamelpos[Slowcamelindex2].transform.rotation);
+		Object.Instantiate(Slowcamel[Slowcamelindex], slowcamelpos[Slowcamelindex2].transform.position, slowcamelpos[Slowcamelindex2].transform.rotation);
 	}
 
 	public void Restart()

@@ -4,8 +4,6 @@ public class TriggerEnv : MonoBehaviour
 {
 	public Transform Pos;
 
-	private GameObject env;
-
 	public GameObject my_env;
 
 	private void Start()
@@ -21,7 +19,7 @@ public class TriggerEnv : MonoBehaviour
 		if (other.tag == "Player")
 		{
 			// Spawns the next environment piece at Pos, then hides itself so it fires only once.
-			env = Object.Instantiate(my_env, Pos.transform.position, Pos.transform.rotation);
+			Object.Instantiate(my_env, Pos.transform.position, Pos.transform.rotation);
 			base.gameObject.SetActive(value: false);
 		}
 	}
