@@ -31,17 +31,17 @@ public class Level_manager : MonoBehaviour
 
 	public Transform[] slowcamelpos;
 
-	private int index;
+	private int carindex;
 
-	private int index2;
+	private int carposindex;
 
 	private int camelindex;
 
-	private int camelindex2;
+	private int camelposindex;
 
 	private int Slowcamelindex;
 
-	private int Slowcamelindex2;
+	private int Slowcamelposindex;
 
 	private int trainindex;
 
@@ -132,23 +132,23 @@ public class Level_manager : MonoBehaviour
 	{
 		// Lane and prefab are picked independently; carpos and car must be non-empty, since
 		// Random.Range(0, 0) returns 0.
-		index2 = Random.Range(0, carpos.Length);
-		index = Random.Range(0, car.Length);
-		Object.Instantiate(car[index], carpos[index2].transform.position, carpos[index2].transform.rotation);
+		carposindex = Random.Range(0, carpos.Length);
+		carindex = Random.Range(0, car.Length);
+		Object.Instantiate(car[carindex], carpos[carposindex].transform.position, carpos[carposindex].transform.rotation);
 	}
 
 	public void Desert()
 	{
-		camelindex2 = Random.Range(0, camelpos.Length);
+		camelposindex = Random.Range(0, camelpos.Length);
 		camelindex = Random.Range(0, camel.Length);
-		Object.Instantiate(camel[camelindex], camelpos[camelindex2].transform.position, camelpos[camelindex2].transform.rotation);
+		Object.Instantiate(camel[camelindex], camelpos[camelposindex].transform.position, camelpos[camelposindex].transform.rotation);
 	}
 
 	public void Forest()
 	{
-		Slowcamelindex2 = Random.Range(0, slowcamelpos.Length);
+		Slowcamelposindex = Random.Range(0, slowcamelpos.Length);
 		Slowcamelindex = Random.Range(0, Slowcamel.Length);
-		Object.Instantiate(Slowcamel[Slowcamelindex], slowcamelpos[Slowcamelindex2].transform.position, slowcamelpos[Slowcamelindex2].transform.rotation);
+		Object.Instantiate(Slowcamel[Slowcamelindex], slowcamelpos[Slowcamelposindex].transform.position, slowcamelpos[Slowcamelposindex].transform.rotation);
 	}
 
 	public void Restart()
