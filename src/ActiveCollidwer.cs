@@ -23,14 +23,14 @@ public class ActiveCollidwer : MonoBehaviour
 				Level_manager.Desertcount++;
 				Level_manager.Hori = true;
 				Level_manager.Vertic = false;
-				base.gameObject.SetActive(value: false);
+				gameObject.SetActive(value: false);
 			}
 			else if (Level_manager.Desertcount == 0)
 			{
 				Level_manager.Desertcount++;
 				Level_manager.Hori = false;
 				Level_manager.Vertic = true;
-				base.gameObject.SetActive(value: false);
+				gameObject.SetActive(value: false);
 			}
 			else if (Level_manager.Desertcount == 2)
 			{

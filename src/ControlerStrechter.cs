@@ -30,11 +30,11 @@ public class ControlerStrechter : MonoBehaviour
 		// amounts, which cancels.
 		if (Left)
 		{
-			base.transform.Translate(Vector3.left * Time.deltaTime * Move_speed);
+			transform.Translate(Vector3.left * Time.deltaTime * Move_speed);
 		}
 		if (Right)
 		{
-			base.transform.Translate(Vector3.right * Time.deltaTime * Move_speed);
+			transform.Translate(Vector3.right * Time.deltaTime * Move_speed);
 		}
 	}
 
@@ -61,7 +61,7 @@ public class ControlerStrechter : MonoBehaviour
 	private void OnCollisionEnter(Collision Other)
 	{
 		// Reacts only when this object itself is tagged Player.
-		if (base.gameObject.CompareTag("Player"))
+		if (gameObject.CompareTag("Player"))
 		{
 			if (Other.gameObject.tag == "Traffic")
 			{

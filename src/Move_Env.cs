@@ -11,6 +11,6 @@ public class Move_Env : MonoBehaviour
 	private void Update()
 	{
 		// Moves speed units per second on scaled time, so it stops when paused.
-		base.transform.Translate(Vector3.forward * Time.deltaTime * speed);
+		transform.Translate(Vector3.forward * Time.deltaTime * speed);
 	}
 }

@@ -11,6 +11,6 @@ public class Rotate : MonoBehaviour
 	private void Update()
 	{
 		// Turns speed degrees per frame, not per second; timeScale 0 stops it.
-		base.transform.Rotate(Vector3.left * Time.timeScale * speed);
+		transform.Rotate(Vector3.left * Time.timeScale * speed);
 	}
 }

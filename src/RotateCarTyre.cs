@@ -11,6 +11,6 @@ public class RotateCarTyre : MonoBehaviour
 	private void Update()
 	{
 		// Spins speed degrees per frame about local Z; timeScale 0 stops it.
-		base.transform.Rotate(Vector3.forward * Time.timeScale * speed);
+		transform.Rotate(Vector3.forward * Time.timeScale * speed);
 	}
 }

@@ -20,7 +20,7 @@ public class TriggerEnv : MonoBehaviour
 		{
 			// Spawns the next environment piece at Pos, then hides itself so it fires only once.
 			Object.Instantiate(my_env, Pos.transform.position, Pos.transform.rotation);
-			base.gameObject.SetActive(value: false);
+			gameObject.SetActive(value: false);
 		}
 	}
 }

@@ -11,6 +11,6 @@ public class translaatecamera : MonoBehaviour
 	private void Update()
 	{
 		// Moves speed units back per frame, so its rate follows frame rate; pausing stops it.
-		base.transform.Translate(Vector3.back * speed * Time.timeScale);
+		transform.Translate(Vector3.back * speed * Time.timeScale);
 	}
 }

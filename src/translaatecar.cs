@@ -11,6 +11,6 @@ public class translaatecar : MonoBehaviour
 	private void Update()
 	{
 		// Moves speed units forward per frame; Intro_Trigger disables this to halt intro traffic.
-		base.transform.Translate(Vector3.forward * speed * Time.timeScale);
+		transform.Translate(Vector3.forward * speed * Time.timeScale);
 	}
 }
